@@ -8,7 +8,7 @@ public class myenem : MonoBehaviour {
 		if(other.gameObject.tag=="AI")
 		{		
 				other.gameObject.rigidbody.constraints=RigidbodyConstraints.FreezeRotationZ;
-			other.gameObject.rigidbody.constraints=RigidbodyConstraints.FreezeRotationX;
+			other.gameObject.rigidbody.constraints|=RigidbodyConstraints.FreezeRotationX;
 			yield return new WaitForSeconds(2);
 
 			other.gameObject.rigidbody.constraints=RigidbodyConstraints.None;
