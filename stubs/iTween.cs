@@ -17,19 +17,21 @@ public class iTween : MonoBehaviour
 	// after delay, moves target from where it is then to the axes given, over time seconds, eased
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
-		target.AddComponent<iTween>().StartCoroutine(Move(target.transform, args));
+		iTween tween = target.AddComponent<iTween>();
+		tween.StartCoroutine(tween.Move(args));
 	}
 
-	static IEnumerator Move(Transform target, Hashtable args)
+	IEnumerator Move(Hashtable args)
 	{
 		yield return new WaitForSeconds(Get(args, "delay", 0));
 		float start = Time.time, time = Get(args, "time", 1);
-		Vector3 from = target.position, to = new Vector3(Get(args, "x", from.x), Get(args, "y", from.y), Get(args, "z", from.z));
-		for (float p = 0; p < 1; target.position = p < 1 ? from + (to - from) * Ease((EaseType)args["easeType"], p) : to)
+		Vector3 from = transform.position, to = new Vector3(Get(args, "x", from.x), Get(args, "y", from.y), Get(args, "z", from.z));
+		for (float p = 0; p < 1; transform.position = p < 1 ? from + (to - from) * Ease((EaseType)args["easeType"], p) : to)
 		{
 			yield return null;
 			p = (Time.time - start) / time;
 		}
+		gameObject.components.Remove(this); // done: no more frames for it
 	}
 
 	static float Get(Hashtable args, string key, float absent) => args.ContainsKey(key) ? Convert.ToSingle(args[key]) : absent;
