@@ -18,7 +18,7 @@ public class loading : MonoBehaviour
 	
 	void Start() 
 	{	
-		GuiTextureSizer(load1, 1280,  800);
+		GuiTextureSizer(load1, buildTexPageWidth,  buildTexPageHeight);
 		GuiTextureSizer(load, 630,  58);
 		
 		load.transform.position = new Vector3(0.25f, 0.03f, 16f);
@@ -97,9 +97,9 @@ public class loading : MonoBehaviour
 
 
 	
-	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight) {
+	void GuiTextureSizer(GUITexture texture, float textureWidth, float textureHeight) {
 
-		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth) ,
+		texture.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth) ,
 		                                             Screen.height * (textureHeight / buildTexPageHeight));
 
 	}
