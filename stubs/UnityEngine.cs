@@ -61,7 +61,6 @@ namespace UnityEngine
 		public Transform transform = new Transform();
 		internal List<Component> components = new List<Component>();
 		public GameObject(string name) { this.name = name; Scene.objects.Add(this); }
-		public GameObject gameObject => this;
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();

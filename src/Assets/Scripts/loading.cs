@@ -25,8 +25,8 @@ public class loading : MonoBehaviour
 
 		loadingcount = 0;
 		InvokeRepeating("enabledot",0,0.2f);
-		maingame.gameObject.active=false;
-		wastecamera.gameObject.active=true;
+		maingame.active=false;
+		wastecamera.active=true;
 		load.gameObject.active=true;
 		if(mute.mute1)
 		{
@@ -48,8 +48,8 @@ public class loading : MonoBehaviour
 	IEnumerator HideLoading()
 	{
 		  yield return new WaitForSeconds(1.8f);
-		maingame.gameObject.active=true;
-		wastecamera.gameObject.active=false;
+		maingame.active=true;
+		wastecamera.active=false;
 		load.gameObject.active=false;
 		load1.enabled=false;		
 		CancelInvoke("enabledot");

@@ -17,25 +17,25 @@ public class menuanimation : MonoBehaviour {
 			//Borboxn
 			box=GUIUtils.FindAndFit("box");
 			//TitleM
-			mtitle=GUIUtils.FindAndFit("mtitle").guiTexture;
+			mtitle=GUIUtils.FindAndFit("mtitle");
 			//PlayM
-			Mplay=GUIUtils.FindAndFit("Mplay").guiTexture;
+			Mplay=GUIUtils.FindAndFit("Mplay");
 			//Play
-			play=GUIUtils.FindAndFit("PLAY").guiTexture;
+			play=GUIUtils.FindAndFit("PLAY");
 			//Settings
-			settings=GUIUtils.FindAndFit("SETTINGS").guiTexture;
+			settings=GUIUtils.FindAndFit("SETTINGS");
 			//More
-			more=GUIUtils.FindAndFit("MORE").guiTexture;
+			more=GUIUtils.FindAndFit("MORE");
 
 
 			gameObject.SendMessage("Rembuttons");
 			
-			box.guiTexture.transform.position=new Vector3(-1f,0.09f,0);
-			play.guiTexture.transform.position=new Vector3(-1.58f,0.51f,0);
-			more.guiTexture.transform.position=new Vector3(-1.58f,0.42f,0);
-			settings.guiTexture.transform.position=new Vector3(-1.58f,0.33f,0);
+			box.transform.position=new Vector3(-1f,0.09f,0);
+			play.transform.position=new Vector3(-1.58f,0.51f,0);
+			more.transform.position=new Vector3(-1.58f,0.42f,0);
+			settings.transform.position=new Vector3(-1.58f,0.33f,0);
 			camera.transform.position=new Vector3(434.548f,250.8453f,1314.992f);
-			mtitle.guiTexture.transform.position=new Vector3(0.02f,1.3f,0);
+			mtitle.transform.position=new Vector3(0.02f,1.3f,0);
 			menuholder.transform.position=new Vector3(0.58f,-0.04f,0);
 			
 			iTween.MoveTo(back.gameObject,iTween.Hash("y", 0.08f,"delay",1f,"easeType", iTween.EaseType.easeOutBounce));
@@ -51,15 +51,15 @@ public class menuanimation : MonoBehaviour {
 			//Borboxn
 			box=GUIUtils.FindAndFit("box");
 			//TitleM
-			mtitle=GUIUtils.FindAndFit("mtitle").guiTexture;
+			mtitle=GUIUtils.FindAndFit("mtitle");
 			//PlayM
-			Mplay=GUIUtils.FindAndFit("Mplay").guiTexture;
+			Mplay=GUIUtils.FindAndFit("Mplay");
 			//Play
-			play=GUIUtils.FindAndFit("PLAY").guiTexture;
+			play=GUIUtils.FindAndFit("PLAY");
 			//Settings
-			settings=GUIUtils.FindAndFit("SETTINGS").guiTexture;
+			settings=GUIUtils.FindAndFit("SETTINGS");
 			//More
-			more=GUIUtils.FindAndFit("MORE").guiTexture;
+			more=GUIUtils.FindAndFit("MORE");
 
 			Check();
 
@@ -87,7 +87,7 @@ public class menuanimation : MonoBehaviour {
 			{
 				iTween.MoveTo(Mplay.gameObject,iTween.Hash("x", 2f,"delay",1f,"easeType", iTween.EaseType.easeOutSine));
 
-				iTween.MoveTo(camera.gameObject,iTween.Hash("x",434.548f ,"y",250.8453f,"z",1314.992f,"delay",1f,"easeType", iTween.EaseType.easeOutSine));
+				iTween.MoveTo(camera,iTween.Hash("x",434.548f ,"y",250.8453f,"z",1314.992f,"delay",1f,"easeType", iTween.EaseType.easeOutSine));
 				
 				iTween.MoveTo(mtitle.gameObject,iTween.Hash("x", 0.02f,"delay",1f,"easeType", iTween.EaseType.easeOutSine));
 				iTween.MoveTo(box.gameObject,iTween.Hash("x", 0.17f,"delay",1f,"easeType", iTween.EaseType.easeOutSine));
@@ -101,7 +101,7 @@ public class menuanimation : MonoBehaviour {
 			{
 				iTween.MoveTo(mtitle.gameObject,iTween.Hash("y",1.3f,"easeType", iTween.EaseType.easeOutSine));
 				iTween.MoveTo(settingsholder,iTween.Hash("x", 0,"easeType", iTween.EaseType.easeOutSine));
-				settingsholder.gameObject.SendMessage("Checking");
+				settingsholder.SendMessage("Checking");
 				
 				iTween.MoveTo(box.gameObject,iTween.Hash("x",-1f,"easeType", iTween.EaseType.easeOutSine));
 				iTween.MoveTo(play.gameObject,iTween.Hash("x", -1.58f,"y", 0.44f,"easeType", iTween.EaseType.easeOutSine));
@@ -134,7 +134,7 @@ public class menuanimation : MonoBehaviour {
 				}
 				else
 				{
-					mtitle.guiTexture.transform.position=new Vector3(0.02f,1.3f,0);
+					mtitle.transform.position=new Vector3(0.02f,1.3f,0);
 					iTween.MoveTo(mtitle.gameObject,iTween.Hash("y", 0.54f,"easeType", iTween.EaseType.easeOutSine));
 					iTween.MoveTo(levelholder,iTween.Hash("x", 1,"easeType", iTween.EaseType.easeOutSine));
 					
@@ -173,10 +173,10 @@ public class menuanimation : MonoBehaviour {
 	void MenuChecking()
 	{
 		
-		box.guiTexture.transform.position=new Vector3(-1f,0.09f,0);
-		play.guiTexture.transform.position=new Vector3(-1.58f,0.51f,0);
-		more.guiTexture.transform.position=new Vector3(-1.58f,0.42f,0);
-		settings.guiTexture.transform.position=new Vector3(-1.58f,0.33f,0);
+		box.transform.position=new Vector3(-1f,0.09f,0);
+		play.transform.position=new Vector3(-1.58f,0.51f,0);
+		more.transform.position=new Vector3(-1.58f,0.42f,0);
+		settings.transform.position=new Vector3(-1.58f,0.33f,0);
 		
 		iTween.MoveTo(box.gameObject,iTween.Hash("x", 0.17f,"easeType", iTween.EaseType.easeOutSine));
 		iTween.MoveTo(play.gameObject,iTween.Hash("x", 0.165f,"y", 0.44f,"delay",0.3f,"easeType", iTween.EaseType.easeOutSine));

@@ -23,7 +23,7 @@ public class mylevelstatus : MonoBehaviour {
 	void FromMenu()
 	{
 		menu=GameObject.Find("Menu");
-				menu.gameObject.BroadcastMessage("CheckLevel",levelstatus);
+				menu.BroadcastMessage("CheckLevel",levelstatus);
 	}
 	
 }
